@@ -1,0 +1,5 @@
+/// <summary>
+/// Has no members.
+/// </summary>
+internal class EmptyType {
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+/// <summary>
+/// Empty class.
+/// </summary>
+public class Localization1 {
+}
