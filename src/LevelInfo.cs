@@ -1,0 +1,5 @@
+/// <summary>
+/// One level node of xml/levels, read by LevelsInfo.
+/// </summary>
+public class LevelInfo : XmlInfo{
+}
