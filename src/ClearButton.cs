@@ -21,11 +21,12 @@ public class ClearButton : Button {
 			sizeTrue1.y += 50;}
 		base.OnMouseDown();
         draw.clearTexture();
-		// Resets to step 1 before stepping the tutor, then refreshes the left arrow so it hides
-		// again.
+		// Resets to step 1 before stepping the tutor, then refreshes both arrows so the left one
+		// hides and the right one shows again.
 		Constants.step = 1;
 		tutor.step();
 		((GameObject.Find("arrow_left").GetComponent(typeof(ArrowLeft))) as ArrowLeft).updateVisibility();
+		((GameObject.Find("arrow_right").GetComponent(typeof(ArrowRight))) as ArrowRight).updateVisibility();
 
     }
 }

@@ -18,7 +18,7 @@ public static class Constants {
 	public static int PIG = 3;
 	public static int CROCODILE = 4;
 	public static int CHARACTERS_TOTAL = 18;
-	public static int[] steps = {2,2,2,2,2,2,2,2,2,2};
+	public static int[] steps = {2,2,2,2,2,2,2,2,2,2,2,2,2,2,2,2,2,2};
 	public static string[] animalNames = {"tt", "Bunny", "Calf", "Fawn", 
 		"Fox", "Christmas tree", "Leveret", "a", "b","c","d","e","f","g","h","k","l","t"};
 }

@@ -11,6 +11,7 @@ public class Levels : MScene {
 	private List<GameObject> btns;
 	
 	protected override void InitGui() {
+		showBtns();
 		base.InitGui();
 		
 		getButton("BackBtn").onClick = (MButton a) => {
@@ -22,7 +23,6 @@ public class Levels : MScene {
 		};
 		
 		distribToLayer();
-		showBtns();
 	}
 	
 	private void showBtns() {

@@ -223,6 +223,7 @@ namespace UnityEngine {
 		/// Loads the scene at once, as the engine loads its first scene.
 		/// </summary>
 		public static void LoadScene(string name) {
+			quitRequested = false;
 			Application.LoadLevel(name);
 			Scene.EndFrame();
 		}
