@@ -128,20 +128,26 @@ public static class Program {
 	}
 
 	/// <summary>
+	/// The count of non-transparent pixels.
+	/// </summary>
+	public static int Painted(Texture2D texture) {
+		int painted = 0;
+		for (int x = 0; x < texture.width; x++) {
+			for (int y = 0; y < texture.height; y++) {
+				painted += texture.GetPixel(x, y).a > 0 ? 1 : 0;
+			}
+		}
+		return painted;
+	}
+
+	/// <summary>
 	/// One line of what the object holds.
 	/// </summary>
 	public static string Show(GameObject target) {
 		string text = target.name + " active=" + target.active + " pos=" + target.transform.position + " scale=" + target.transform.localScale;
 		SpriteRenderer sprite = target.GetComponent<SpriteRenderer>();
 		if (sprite != null && sprite.sprite != null) {
-			Texture2D texture = sprite.sprite.texture;
-			int painted = 0;
-			for (int x = 0; x < texture.width; x++) {
-				for (int y = 0; y < texture.height; y++) {
-					painted += texture.GetPixel(x, y).a > 0 ? 1 : 0;
-				}
-			}
-			text += " sprite=" + sprite.sprite.name + " painted=" + painted;
+			text += " sprite=" + sprite.sprite.name + " painted=" + Painted(sprite.sprite.texture);
 		}
 		Renderer renderer = target.GetComponent<Renderer>();
 		if (renderer != null) {
