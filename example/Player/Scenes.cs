@@ -22,9 +22,7 @@ public static class Scenes {
 	}
 
 	private static void PreMenu() {
-		Camera();
-		GameObject back = Back();
-		Music();
+		GameObject back = Common();
 		preMenu scene = Make("preMenu", 0, 0).AddComponent<preMenu>();
 		scene.back = back;
 		GameObject title = Make("title", 0, 1);
@@ -38,10 +36,7 @@ public static class Scenes {
 	}
 
 	private static void Menu() {
-		Camera();
-		GameObject back = Back();
-		Music();
-		Sound("tap");
+		GameObject back = Common("tap");
 		Menu menu = Make("Menu", 0, 0).AddComponent<Menu>();
 		menu.back = back;
 		Button("soundBtn", MUIComponent.AligmentType.TOP_RIGHT, new Vector2(-10, -10));
@@ -67,13 +62,7 @@ public static class Scenes {
 	}
 
 	private static void Game() {
-		Camera();
-		GameObject back = Back();
-		Music();
-		Sound("tap");
-		Sound("UpSnd");
-		Sound("DownSnd");
-		Sound("pencil");
+		GameObject back = Common("tap", "UpSnd", "DownSnd", "pencil");
 		Game game = Make("Game", 0, 0).AddComponent<Game>();
 		game.back = back;
 
@@ -124,12 +113,7 @@ public static class Scenes {
 	}
 
 	private static void Levels() {
-		Camera();
-		GameObject back = Back();
-		Music();
-		Sound("tap");
-		Sound("UpSnd");
-		Sound("DownSnd");
+		GameObject back = Common("tap", "UpSnd", "DownSnd");
 		Levels levels = Make("Levels", 0, 0).AddComponent<Levels>();
 		levels.back = back;
 		Button("BackBtn", MUIComponent.AligmentType.TOP_LEFT, new Vector2(10, -10));
@@ -178,26 +162,24 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// The background: back picks its sprite for the screen's shape, MScene scales it.
+	/// What the game's scenes share: the camera, the music, the named sounds and the background,
+	/// whose sprite back picks for the screen's shape and MScene scales.
 	/// </summary>
-	private static GameObject Back() {
+	private static GameObject Common(params string[] sounds) {
+		Camera();
+		GameObject music = Make("music", 0, 0);
+		music.AddComponent<AudioSource>();
+		music.AddComponent<MMusic>();
+		foreach (string name in sounds) {
+			GameObject sound = Make(name, 0, 0);
+			sound.AddComponent<AudioSource>();
+			sound.AddComponent<MSound>();
+		}
 		GameObject back = Make("Back", 0, 0);
 		Sprite(back, 1280, 720);
 		back.AddComponent<back>();
 		back.AddComponent<MSprite>();
 		return back;
-	}
-
-	private static void Music() {
-		GameObject music = Make("music", 0, 0);
-		music.AddComponent<AudioSource>();
-		music.AddComponent<MMusic>();
-	}
-
-	private static void Sound(string name) {
-		GameObject sound = Make(name, 0, 0);
-		sound.AddComponent<AudioSource>();
-		sound.AddComponent<MSound>();
 	}
 
 	/// <summary>

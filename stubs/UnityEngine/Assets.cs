@@ -64,13 +64,12 @@ namespace UnityEngine {
 	public class Sprite : Object {
 		public Texture2D texture { get; private set; }
 		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
 
 		/// <summary>
-		/// A sprite of part of a texture; pivot is given as a fraction of the rect.
+		/// A sprite of part of a texture; its bounds are centred on the object whatever the pivot.
 		/// </summary>
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) {
-			return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture.name };
+			return new Sprite { texture = texture, rect = rect, name = texture.name };
 		}
 	}
 

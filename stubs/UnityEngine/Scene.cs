@@ -234,7 +234,6 @@ namespace UnityEngine {
 		/// </summary>
 		public static void MakePrefab(GameObject prefab) {
 			prefab.isPrefab = true;
-			prefab.keep = true;
 			Scene.objects.Remove(prefab);
 			foreach (Transform child in prefab.transform.children) {
 				MakePrefab(child.gameObject);

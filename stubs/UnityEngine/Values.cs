@@ -15,8 +15,6 @@ namespace UnityEngine {
 
 		public void Set(float newX, float newY) { x = newX; y = newY; }
 
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 
@@ -103,8 +101,6 @@ namespace UnityEngine {
 		public bool Contains(Vector2 point) {
 			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
 		}
-
-		public override string ToString() { return string.Format("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height); }
 	}
 
 	public struct Color {
