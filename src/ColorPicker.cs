@@ -11,8 +11,8 @@ public class ColorPicker : MonoBehaviour {
 	public Texture2D colorSpace;
 	// Top left corner in GUI pixels.
 	public Vector2 position = new Vector2(10, 10);
-	public float closedSize = 64;
-	public float openSize = 256;
+	private float closedSize = 64;
+	private float openSize = 256;
 	public int drawOrder;
 	public bool useExternalDrawer = false;
 	/// <summary>
