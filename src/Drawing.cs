@@ -145,8 +145,8 @@ public class Drawing : MonoBehaviour {
 		}
 
 		/// <summary>
-		/// Rebuilds the brush at a new size, keeping the current colour; size 0 or less keeps the
-		/// current size.
+		/// Rebuilds the brush at a new size, keeping the current colour, or the clearing brush of
+		/// eraseMode while erasing; size 0 or less keeps the current size.
 		/// </summary>
 		public void changeBrushCharacteristics(int size) {
 				if (size > 0) {
@@ -154,10 +154,10 @@ public class Drawing : MonoBehaviour {
 				}
 				delta = mSize / 4;
 				int mSize2 = mSize / 2;
-				float RR = mColor.r;
-				float SS = mColor.g;
-				float TT = mColor.b;
-				float VV = mColor.a;
+				float RR = mDrawing ? mColor.r : 1.0f;
+				float SS = mDrawing ? mColor.g : 1.0f;
+				float TT = mDrawing ? mColor.b : 1.0f;
+				float VV = mDrawing ? mColor.a : 0.0f;
 				brush = new Color[mSize] [];
 				for (int i = 0; i < mSize; ++i) {
 						brush [i] = new Color[mSize];
@@ -274,7 +274,7 @@ public class Drawing : MonoBehaviour {
 										}
 								} else {
 										for (int j = (int)prevPosition.y; j >= curPosition.y; --j) {
-												float phase = (j - prevPosition.y) / transition.y;
+												float phase = transition.y == 0 ? 0 : (j - prevPosition.y) / transition.y;
 												int i = (int)(prevPosition.x + phase * transition.x);
 												drawBrush (i, j);
 										}	

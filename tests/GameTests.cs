@@ -38,6 +38,9 @@ public class GameTests {
 		Assert.InRange(Play.Painted("draw"), 2000, 8000);
 		// Screen (640, 360) is canvas (640, 360); the brush lands 60 pixels lower.
 		Assert.Equal(new Color(0, 0, 0, 1), Play.Get<SpriteRenderer>("draw").sprite.texture.GetPixel(640, 300));
+		// The first tap of a scene, with no drag before it, leaves its mark where it is.
+		Game("press draw 640 360", "release draw 640 360");
+		Assert.Equal(new Color(0, 0, 0, 1), Play.Get<SpriteRenderer>("draw").sprite.texture.GetPixel(640, 300));
 	}
 
 	[Fact]
@@ -87,6 +90,12 @@ public class GameTests {
 	[Fact]
 	public void EraserClearsThePaintedPixels() {
 		Game("press draw 640 360", "drag draw 700 380", "release draw 700 380", "tap eraser",
+			"press draw 640 360", "drag draw 700 380", "release draw 700 380");
+		Assert.Equal(0, Play.Painted("draw"));
+		// A new brush width, chosen while erasing, still erases.
+		Play.Run(null, "tap pen", "press draw 640 360", "drag draw 700 380", "release draw 700 380", "tap eraser", "tap size");
+		Vector3 slider = Camera.main.WorldToScreenPoint(Play.Get<WidthButton>("size").slider.transform.position);
+		Play.Run(null, "press slider", "drag slider 1270 " + slider.y, "release slider",
 			"press draw 640 360", "drag draw 700 380", "release draw 700 380");
 		Assert.Equal(0, Play.Painted("draw"));
 	}
