@@ -8,6 +8,8 @@ public class MSlider : MUIComponent {
     public Func onUpdate;
     override protected void OnInit(){
         base.OnInit();
+        this.fillWidth = this.fill.sprite.rect.width;
+        this.fillHeight = this.fill.sprite.rect.height;
         // DefaultValue starts at -1 meaning unset; only a positive value is applied, so 0 never
         // overrides.
         if(DefaultValue > 0) this.value = this.DefaultValue;
@@ -19,8 +21,6 @@ public class MSlider : MUIComponent {
 		    this.fill.renderer.sortingOrder = this.renderer.sortingOrder + 1;
 			
 		}
-        this.fillWidth = this.fill.sprite.rect.width;
-        this.fillHeight = this.fill.sprite.rect.height;
     }
     public SpriteRenderer fill;
     private float fillWidth;
@@ -30,10 +30,10 @@ public class MSlider : MUIComponent {
         get { return _value; }
         set {
             _value = value;
-            // The pivot of 0.5/value pins the pivot at the full sprite's centre. Example:
-            // fillWidth 200, value 0.25 gives a 50 px rect, pivot 2.0, which is 100 px.
+            // Half the full width over the rect's width pins the pivot at the full sprite's centre.
+            // Example: fillWidth 200, value 0.25 gives a 50 px rect, pivot 2.0, which is 100 px.
             Rect rect = new Rect(0, 0, Mathf.Max(1, _value * fillWidth), fillHeight);
-            fill.sprite = Sprite.Create(fill.sprite.texture, rect, new Vector2(0.5f / _value, 0.5f));
+            fill.sprite = Sprite.Create(fill.sprite.texture, rect, new Vector2(fillWidth * 0.5f / rect.width, 0.5f));
         }
     }
     public float DefaultValue = -1;

@@ -64,7 +64,7 @@ public class MUIComponent : MSprite {
             case(AligmentType.RIGHT_CENTER):
                 pos = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.xMax + aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.y + MApplication.instance.viewArea.height * 0.5f+ aligmentPadding.y * MApplication.instance.scaleFactor));
                 x = pos.x - width * 0.5f;
-                y = pos.y + height * 0.5f;
+                y = pos.y;
                 break;
             case(AligmentType.TOP_CENTER):
                 pos = Camera.main.ScreenToWorldPoint(new Vector3(MApplication.instance.viewArea.x + MApplication.instance.viewArea.width * 0.5f + aligmentPadding.x * MApplication.instance.scaleFactor, MApplication.instance.viewArea.yMax + aligmentPadding.y * MApplication.instance.scaleFactor));

@@ -92,6 +92,19 @@ public class PartsTests {
 	}
 
 	[Fact]
+	public void SliderStartsAtItsDefaultValue() {
+		Play.Run("Levels");
+		SpriteRenderer fill = new GameObject("fill").AddComponent<SpriteRenderer>();
+		fill.sprite = Sprite.Create(new Texture2D(300, 40), new Rect(0, 0, 300, 40), new Vector2(0.5f, 0.5f));
+		MSlider slider = new GameObject("slider").AddComponent<MSlider>();
+		slider.fill = fill;
+		slider.DefaultValue = 0.25f;
+		Play.Run(null, "frames 1");
+		Assert.Equal(75, fill.sprite.rect.width);
+		Assert.Equal(40, fill.sprite.rect.height);
+	}
+
+	[Fact]
 	public void SetAligmentRepositionsAtOnce() {
 		Play.Run("Levels");
 		MButton back = Play.Get<MButton>("BackBtn");
@@ -102,6 +115,8 @@ public class PartsTests {
 		Assert.Equal(view.yMin + 30 * pixel + back.height / 2, back.y, 3);
 		back.setAligment(MUIComponent.AligmentType.CENTER);
 		Assert.Equal(view.x + view.width / 2, back.x, 3);
+		Assert.Equal(view.y + view.height / 2, back.y, 3);
+		back.setAligment(MUIComponent.AligmentType.RIGHT_CENTER);
 		Assert.Equal(view.y + view.height / 2, back.y, 3);
 	}
 }
