@@ -117,8 +117,7 @@ public class Menu : MScene  {
 			
 		if (lowest == null) {
 
-			// The z argument takes pos.x, which is 2 from the instantiate position.
-			pos.Set(pos.x, tyj, pos.x);
+			pos.Set(pos.x, tyj, pos.z);
 			
 
 		}

@@ -4,8 +4,9 @@ public class ObjectColor : MonoBehaviour
 {
     void OnSetColor(Color color)
     {
-        // Copies the shared material so the colour change affects only this renderer.
-        Material mat = new Material(renderer.sharedMaterial);
+        // The renderer's own copy of the shared material, made once, so the colour change affects
+        // only this renderer.
+        Material mat = renderer.material;
         mat.color = color;
         renderer.material = mat;
     }
