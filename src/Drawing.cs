@@ -20,9 +20,6 @@ public class Drawing : MonoBehaviour {
 	public GameObject rectFullSize;
 	public float sizeRect;
 
-	GameObject res;
-	bool resTrue;
-
 	public GameObject sizeTrue;
 	public MSlider sizeTrue1;
 
@@ -47,12 +44,8 @@ public class Drawing : MonoBehaviour {
 		rectFullSize = GameObject.Find ("ColorPicker");
 
 		tex = sr.sprite.texture;
-		res = GameObject.Find ("Back");
 		
-		// Reads a static flag; res itself is not used here.
-		resTrue = back.resolutionIphone;
-		
-		if (resTrue == true) {
+		if (back.resolutionIphone) {
 			transform.localScale = transform.localScale*0.8f;
 		} else {
 			transform.localScale = transform.localScale*1f;
@@ -105,22 +98,21 @@ public class Drawing : MonoBehaviour {
 				// draws.
 				delta = mSize / 4;
 				int mSize2 = mSize / 2;
-				float RR = 0;
-
-				float RR1;
-				float RR2;
-				float RR3;
+				float alpha;
+				float red;
+				float green;
+				float blue;
 				if (mDrawing == true) {
 						mColor = color;
-						RR = mColor.a;
-						RR1 = mColor.r;
-						RR2 = mColor.g;
-						RR3 = mColor.b;
+						alpha = mColor.a;
+						red = mColor.r;
+						green = mColor.g;
+						blue = mColor.b;
 				} else {
-						RR = 0.0f;
-						RR1 = color.r;
-						RR2 = color.g;
-						RR3 = color.b;
+						alpha = 0.0f;
+						red = color.r;
+						green = color.g;
+						blue = color.b;
 
 				}
 		
@@ -134,7 +126,7 @@ public class Drawing : MonoBehaviour {
 								// Point inside the circle of radius mSize2 centred on (mSize2,
 								// mSize2); with size 20 the radius is 10.
 								if (Mathf.Pow (i, 2) + Mathf.Pow (j, 2) - 2 * mSize2 * i - 2 * mSize2 * j + Mathf.Pow (mSize2, 2) < 0) {
-										brush [i] [j] = new Color (RR1, RR2, RR3, RR);
+										brush [i] [j] = new Color (red, green, blue, alpha);
 
 								} else {
 										brush [i] [j] = new Color (0.0f, 0.0f, 0.0f, 0.0f);
@@ -154,10 +146,10 @@ public class Drawing : MonoBehaviour {
 				}
 				delta = mSize / 4;
 				int mSize2 = mSize / 2;
-				float RR = mDrawing ? mColor.r : 1.0f;
-				float SS = mDrawing ? mColor.g : 1.0f;
-				float TT = mDrawing ? mColor.b : 1.0f;
-				float VV = mDrawing ? mColor.a : 0.0f;
+				float red = mDrawing ? mColor.r : 1.0f;
+				float green = mDrawing ? mColor.g : 1.0f;
+				float blue = mDrawing ? mColor.b : 1.0f;
+				float alpha = mDrawing ? mColor.a : 0.0f;
 				brush = new Color[mSize] [];
 				for (int i = 0; i < mSize; ++i) {
 						brush [i] = new Color[mSize];
@@ -165,7 +157,7 @@ public class Drawing : MonoBehaviour {
 				for (int i = 0; i < mSize; ++i) {
 						for (int j = 0; j < mSize; ++j) {
 								if (Mathf.Pow (i, 2) + Mathf.Pow (j, 2) - 2 * mSize2 * i - 2 * mSize2 * j + Mathf.Pow (mSize2, 2) < 0) {
-										brush [i] [j] = new Color (RR, SS, TT, VV);
+										brush [i] [j] = new Color (red, green, blue, alpha);
 
 								} else {
 										brush [i] [j] = new Color (0.0f, 0.0f, 0.0f, 0.0f);
@@ -194,18 +186,18 @@ public class Drawing : MonoBehaviour {
 				// While the colour picker panel is large, touches do not paint.
 				if (sizeRect < 200.0f) {
 						mouseDragTrue = false;
-						MSound mm = GameObject.Find ("pencil").GetComponent (typeof(MSound)) as MSound;
-						mm.play ();
-			float Hx = ((float)Screen.width / (float)tex.width);
-						float Hy = ((float)Screen.height / (float)tex.height);
+						MSound pencilSound = GameObject.Find ("pencil").GetComponent (typeof(MSound)) as MSound;
+						pencilSound.play ();
+			float ratioX = (float)Screen.width / tex.width;
+						float ratioY = (float)Screen.height / tex.height;
 						// Maps screen position to texture pixels, centred; both terms divide by a
 						// width-based factor of 1.4, so the height ratio also uses screen width.
-						float angle = Mathf.Min (Hx / ((float)Screen.width / ((float)tex.width) * 1.4f), Hy / ((float)Screen.width / ((float)tex.width) * 1.4f));
-						float X1 = ((float)tex.width - ((float)Screen.width / (angle))) * 0.5f;
-						float Y1 = ((float)tex.height - ((float)Screen.height / (angle))) * 0.5f;
-						Vector3 newPositionCam = (((Vector3)Input.mousePosition) * 1.0f / angle);
-						newPositionCam.x = newPositionCam.x + X1;
-						newPositionCam.y = newPositionCam.y + Y1;
+						float scale = Mathf.Min (ratioX / ((float)Screen.width / tex.width * 1.4f), ratioY / ((float)Screen.width / tex.width * 1.4f));
+						float offsetX = (tex.width - Screen.width / scale) * 0.5f;
+						float offsetY = (tex.height - Screen.height / scale) * 0.5f;
+						Vector3 newPositionCam = Input.mousePosition / scale;
+						newPositionCam.x = newPositionCam.x + offsetX;
+						newPositionCam.y = newPositionCam.y + offsetY;
 			c = new Color (1.0f, 1.0f, 1.0f);
 						curPosition.x = newPositionCam.x;
 						curPosition.y = newPositionCam.y;
@@ -227,14 +219,14 @@ public class Drawing : MonoBehaviour {
 		void OnMouseDrag() {
 				if (sizeRect < 200.0f) {
 						mouseDragTrue = true;
-						float Hx = (float)Screen.width / (float)tex.width;
-						float Hy = (float)Screen.height / (float)tex.height;
-						float angle = Mathf.Min (Hx / ((float)Screen.width / (float)tex.width * 1.4f), Hy / ((float)Screen.width / (float)tex.width * 1.4f));
-						float X1 = ((float)tex.width - ((float)Screen.width / (angle))) * 0.5f;
-						float Y1 = ((float)tex.height - ((float)Screen.height / (angle))) * 0.5f;
-						Vector3 newPositionCam = (((Vector3)Input.mousePosition) * 1.0f / angle);
-						newPositionCam.x = newPositionCam.x + X1;
-						newPositionCam.y = newPositionCam.y + Y1;
+						float ratioX = (float)Screen.width / tex.width;
+						float ratioY = (float)Screen.height / tex.height;
+						float scale = Mathf.Min (ratioX / ((float)Screen.width / tex.width * 1.4f), ratioY / ((float)Screen.width / tex.width * 1.4f));
+						float offsetX = (tex.width - Screen.width / scale) * 0.5f;
+						float offsetY = (tex.height - Screen.height / scale) * 0.5f;
+						Vector3 newPositionCam = Input.mousePosition / scale;
+						newPositionCam.x = newPositionCam.x + offsetX;
+						newPositionCam.y = newPositionCam.y + offsetY;
 						curPosition.x = newPositionCam.x;
 						curPosition.y = newPositionCam.y;
 						transition = curPosition - prevPosition;
@@ -315,12 +307,12 @@ public class Drawing : MonoBehaviour {
 				}
 		}
 	public static bool erasee = false;
-	bool ggg = false;
+	bool pickerOpen = false;
 		void Update() {
 		if (ColorPicker.openPanel == true) {
-						ggg = true;
+						pickerOpen = true;
 				} else {
-						ggg = false;
+						pickerOpen = false;
 				}
 						// Refetched each frame so slider and picker size are current in the mouse
 						// handlers.
