@@ -3,7 +3,6 @@ using UnityEngine;
 public class ArrowDown : MenuArrow {
 
 	public CMenuElement lowest;
-	private GameObject res;
 	private bool resTrue;
 	private float stepDwn;
 	public GameObject panel;
@@ -12,7 +11,6 @@ public class ArrowDown : MenuArrow {
 	
 	// Use this for initialization
 	void Start () {
-		res = GameObject.Find("Back");
 		resTrue= back.resolutionIphone;
 		if (resTrue)
 		{

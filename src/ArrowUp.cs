@@ -6,12 +6,10 @@ public class ArrowUp : MenuArrow {
 	public CMenuElement highest;
 	public GameObject panel;
 	public MUIComponent titleBack;
-	private GameObject res;
 	private bool resTrue;
 	private float stepUp;
 	// Use this for initialization
 	void Start () {
-		res = GameObject.Find("Back");
 		resTrue= back.resolutionIphone;
 		if (resTrue)
 		{

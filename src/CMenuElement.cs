@@ -6,14 +6,12 @@ public class CMenuElement : MUIComponent {
 	public ArrowUp arrow;
 	public float scaleKoef = 1;
 	public float ert;
-	private GameObject res;
 	private bool resTrue;
 
 	
 	
 	// Use this for initialization
 	void Start () {
-		res = GameObject.Find("Back");
 		resTrue = back.resolutionIphone;
 		// Resizing needs a valid index into Constants.animalNames, so elements left at -1 skip it.
 		if (number >= 0){onResize();}
@@ -50,19 +48,19 @@ public class CMenuElement : MUIComponent {
 		scaleX*=scaleKoef;
 		scaleY*=scaleKoef;
 		// Requires a GameObject named after the character plus "Label" with an MLabel component.
-		MLabel llbl = ((GameObject.Find(Constants.animalNames[number] + "Label").GetComponent(typeof(MLabel)))as MLabel);
-		Vector3 pos1 = llbl.transform.position;
-		float curKoef;
+		MLabel label = ((GameObject.Find(Constants.animalNames[number] + "Label").GetComponent(typeof(MLabel)))as MLabel);
+		Vector3 labelPos = label.transform.position;
+		float labelOffset;
 		if (resTrue)
 		{
-			curKoef = 0.5f;
+			labelOffset = 0.5f;
 		}
 		else
 		{
-			curKoef = 1.5f;
+			labelOffset = 1.5f;
 		}
-		pos1.Set(llbl.width/2, pos1.y+curKoef, pos1.z);
-		llbl.transform.position = pos1;
+		labelPos.Set(label.width/2, labelPos.y+labelOffset, labelPos.z);
+		label.transform.position = labelPos;
 
 		BoxCollider2D box = this.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D;
 		box.size = new Vector2(MApplication.instance.worldViewArea.width * 10 - width - arrow.width*2, height);

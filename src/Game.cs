@@ -49,12 +49,12 @@ public class Game : MScene {
 
 	protected override void OnBackClick() {
 		base.OnBackClick ();
-		WidthButton wdBttn = (GameObject.Find("size").GetComponent(typeof(WidthButton))) as WidthButton;
-		bool res = wdBttn.onBack ();	
-		ColorPicker clrPicker = (GameObject.Find ("ColorPicker").GetComponent(typeof(ColorPicker))) as ColorPicker;
-		bool res1 = clrPicker.onBack();
+		WidthButton widthButton = (GameObject.Find("size").GetComponent(typeof(WidthButton))) as WidthButton;
+		bool sliderClosed = widthButton.onBack ();	
+		ColorPicker colorPicker = (GameObject.Find ("ColorPicker").GetComponent(typeof(ColorPicker))) as ColorPicker;
+		bool pickerClosed = colorPicker.onBack();
 		// Goes back to the menu only when both onBack calls return false.
-		if (!res && !res1)
+		if (!sliderClosed && !pickerClosed)
 		{
 			Constants.step = 1;
 			Application.LoadLevel("Menu");

@@ -41,9 +41,9 @@ public class MSound : MonoBehaviour {
 		audio.Play ();
 		// Int range is upper-exclusive, so 1 to 3. Swaps the clip on "tap" after playing, so the
 		// new one plays next time.
-		int ggg = Random.Range(1,4);
+		int shotNumber = Random.Range(1,4);
 
-		GameObject.Find ("tap").GetComponent<AudioSource>().clip = Resources.Load("sounds/shot" + ggg) as AudioClip;
+		GameObject.Find ("tap").GetComponent<AudioSource>().clip = Resources.Load("sounds/shot" + shotNumber) as AudioClip;
 	}
 	
 	public void stop() {

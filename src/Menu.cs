@@ -15,7 +15,6 @@ public class Menu : MScene  {
 	public MUIComponent backTitle;
 
 	bool resTrue1;
-	GameObject res1;
 
 
 	protected override void  InitGui()
@@ -43,8 +42,7 @@ public class Menu : MScene  {
 		Constants.menuImageWidth = MApplication.instance.worldViewArea.width / 1.23f;
 
 		// Requires an object named "Back" carrying a back component, otherwise this line throws.
-		res1 = GameObject.Find ("Back");
-		resTrue1 = res1.GetComponent<back>().resolutionIphone1;
+		resTrue1 = GameObject.Find ("Back").GetComponent<back>().resolutionIphone1;
 		if (resTrue1 == true) 
 		{
 
@@ -68,10 +66,9 @@ public class Menu : MScene  {
 		backTitle.x = getLabel ("Title").x;
 		backTitle.y = getLabel ("Title").y;
 		backTitle.scaleX = MApplication.instance.worldViewArea.width/backTitle.width;
-		float koef = 1f;
 		// Stretches the title backing so half its height reaches from the title's y up to the top
 		// of the visible area.
-		koef = (MApplication.instance.worldViewArea.yMax - backTitle.y)/(backTitle.height * 1/2);
+		float koef = (MApplication.instance.worldViewArea.yMax - backTitle.y)/(backTitle.height * 1/2);
 		backTitle.scaleY = koef;
 	}
 	protected override void OnBackClick ()
@@ -85,16 +82,16 @@ public class Menu : MScene  {
 
 
 		GameObject lowest = null;
-		CMenuElement objectSize1 = null;
+		CMenuElement firstElement = null;
 		// Each tile is placed 15 world units below the previous one; the first starts at y 9.4 or
 		// 10.5 depending on resTrue1.
 		for (int i = 0; i < Constants.CHARACTERS_TOTAL; ++i) {
 
-						float tyj;
+						float firstY;
 						if (resTrue1 == true) {
-							tyj = 9.4f;
+							firstY = 9.4f;
 				} else {
-					tyj = 10.5f;
+					firstY = 10.5f;
 				}
 
 						
@@ -104,8 +101,8 @@ public class Menu : MScene  {
 						// получаем компонет CMenuElement
 						CMenuElement element = obj.GetComponent (typeof(CMenuElement)) as CMenuElement;
 						
-		MLabel click = obj.GetComponentInChildren (typeof(MLabel)) as MLabel;
-		click.name = Constants.animalNames[i] + "Label";
+		MLabel label = obj.GetComponentInChildren (typeof(MLabel)) as MLabel;
+		label.name = Constants.animalNames[i] + "Label";
 		obj.name = Constants.animalNames[i];
 		element.number = i;
 		element.setImageToNumber ();
@@ -117,7 +114,7 @@ public class Menu : MScene  {
 			
 		if (lowest == null) {
 
-			pos.Set(pos.x, tyj, pos.z);
+			pos.Set(pos.x, firstY, pos.z);
 			
 
 		}
@@ -139,7 +136,7 @@ public class Menu : MScene  {
 		// The arrows need the first and last tiles to know the scroll limits; with a single
 		// character only arrowUp gets one.
 		if (i == 0) {
-			objectSize1 = element;
+			firstElement = element;
 			arrowUp.highest = element;
 		}
 		else if (i == Constants.CHARACTERS_TOTAL  - 1) {
@@ -152,16 +149,16 @@ public class Menu : MScene  {
 		
 		// Shifts the panel down by one tile height, then left by 2 to undo the x of 2 given at
 		// instantiation.
-		if (objectSize1 != null) {
+		if (firstElement != null) {
 				
-				Vector3 vec123 = panel.transform.position;
-				vec123.Set(vec123.x, vec123.y - objectSize1.height, vec123.z);
-				panel.transform.position = vec123;
+				Vector3 lowered = panel.transform.position;
+				lowered.Set(lowered.x, lowered.y - firstElement.height, lowered.z);
+				panel.transform.position = lowered;
 
 		}
-		Vector3 vec12 = panel.transform.position;
-		vec12.Set(vec12.x - 2.0f, vec12.y, vec12.z);
-		panel.transform.position = vec12;		
+		Vector3 shifted = panel.transform.position;
+		shifted.Set(shifted.x - 2.0f, shifted.y, shifted.z);
+		panel.transform.position = shifted;		
 	}
 		
 	/// <summary>
@@ -182,10 +179,10 @@ public class Menu : MScene  {
 		for (int i = 0; i < Constants.CHARACTERS_TOTAL; ++i) {
 			
 			GameObject obj = items[i];
-			CMenuElement elese = obj.GetComponent (typeof(CMenuElement)) as CMenuElement;
-			elese.x = 0;
-			elese.y = MApplication.instance.worldViewArea.yMax - emptyHeight - objectHeight * (i + 0.5f);
-			elese.onResize();
+			CMenuElement itemElement = obj.GetComponent (typeof(CMenuElement)) as CMenuElement;
+			itemElement.x = 0;
+			itemElement.y = MApplication.instance.worldViewArea.yMax - emptyHeight - objectHeight * (i + 0.5f);
+			itemElement.onResize();
 		}
 	}
 

@@ -18,7 +18,7 @@ public class MenuArrow : MUIComponent {
 	public void OnMouseDown()
 	{
 		// Needs an object named "tap" with an MSound component.
-		MSound mm = GameObject.Find ("tap").GetComponent (typeof(MSound)) as MSound;
-		mm.play ();
+		MSound tapSound = GameObject.Find ("tap").GetComponent (typeof(MSound)) as MSound;
+		tapSound.play ();
 	}
 }

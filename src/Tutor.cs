@@ -3,8 +3,6 @@ using UnityEngine;
 public class Tutor : MUIComponent {
 
 
-	private GameObject res;
-	
 	private bool resTrue;
 
 	
@@ -12,7 +10,6 @@ public class Tutor : MUIComponent {
 		
 		step();
 		
-		res = GameObject.Find("Back");
 
 
 	// Relies on back.Awake having run before this Start.
